@@ -1,0 +1,7 @@
+namespace LoggingSystem
+{
+    public class TestTransformer : TransformerBase
+    {
+        public override void Transform(TestEvent e) {e.one = 999666;}
+    }
+}

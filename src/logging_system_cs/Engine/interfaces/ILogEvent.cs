@@ -1,0 +1,9 @@
+namespace LoggingSystem
+{
+    public interface ILogEvent
+    {
+        void Transform(TransformerBase t);
+        string Id();
+        LoggingSystemCategory Categories();
+    }
+}
