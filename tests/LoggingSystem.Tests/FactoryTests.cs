@@ -20,6 +20,7 @@ namespace LoggingSystem.Tests
         public void FileLoggerWritesTransformedEventsAndMessages()
         {
             var path = TempLog();
+            File.WriteAllText(path, "earlier line\n");
             using (var logger = Factory.Make(path, ["basic"], ["skip-sensitive"]))
             {
                 Assert.IsType<SerilogLogger>(logger);
@@ -30,7 +31,7 @@ namespace LoggingSystem.Tests
             }
 
             Assert.Equal(
-                ["%^|test_event|{\"one\":999666,\"two\":\"a\"}", "plain message", "%^|test_event|{\"one\":999666,\"two\":\"built\"}"],
+                ["earlier line", "%^|test_event|{\"one\":999666,\"two\":\"a\"}", "plain message", "%^|test_event|{\"one\":999666,\"two\":\"built\"}"],
                 File.ReadAllLines(path));
         }
 

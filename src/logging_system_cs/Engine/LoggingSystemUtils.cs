@@ -46,9 +46,10 @@ namespace LoggingSystem
 
         public static void VerifyFileWritable(string filepath)
         {
+            bool existed = File.Exists(filepath);
             try
             {
-                File.WriteAllText(filepath, " ");
+                File.AppendAllText(filepath, string.Empty);
             }
             catch (Exception ex)
             {
@@ -56,7 +57,7 @@ namespace LoggingSystem
             }
             finally
             {
-                if (File.Exists(filepath))
+                if (!existed && File.Exists(filepath))
                 {
                     File.Delete(filepath);
                 }
