@@ -1,5 +1,3 @@
-using Serilog;
-
 namespace LoggingSystem
 {
     public class LoggingSystemUtils
